@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using TORRODOR.BelriVan;
 using TORRODOR.ECTKernelLib;
 
 namespace Example
@@ -18,6 +20,24 @@ namespace Example
                 Console.WriteLine("ADEWrapper created");
             }
             Console.WriteLine("ADEWrapper disposed");
+
+            string file = args.Length > 0 ? args[0] : Path.GetTempFileName();
+            ECTConstruction wall = new ECTConstruction { Name = "External wall", CounstructionType = ENUMConstructionType.EXTERNAL_WALL };
+            foreach (float thickness in new float[] { 0.015f, 0.175f, 0.12f })
+            {
+                wall.Addons.AddLayer(new ECTConstructionAddonsLayer { Thickness = thickness });
+            }
+            wall.SaveToFile(file);
+            ECTConstruction loaded = ECTConstruction.LoadFromFile(file);
+            Console.WriteLine("construction " + loaded.Name + " from " + file + (loaded.IsVerticalConstruction() ? ", vertical" : ", not vertical"));
+            foreach (ECTConstructionAddonsLayer layer in loaded.Addons.Layers)
+            {
+                Console.WriteLine("  layer thickness " + layer.Thickness);
+            }
+
+            string materialFile = Path.ChangeExtension(file, ".material.xml");
+            new ECTMaterial { Name = "Brick" }.SaveToFile(materialFile);
+            Console.WriteLine("material " + ECTMaterial.LoadFromFile(materialFile).Name + " from " + materialFile);
         }
     }
 }
