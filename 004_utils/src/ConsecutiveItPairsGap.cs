@@ -8,7 +8,7 @@ namespace utils
     using java.util;
 
     [ImplementsAttribute(new string[] { "java.util.Iterator", "java.lang.Iterable" })]
-    public class ConsecutiveItPairsGap : java.lang.Object, Iterator, Iterable, System.Collections.IEnumerable
+    public class ConsecutiveItPairsGap : java.lang.Object, Iterator, Iterable, global::System.Collections.IEnumerable
     {
         internal Pair iu;
         internal Iterator it;
@@ -81,7 +81,7 @@ namespace utils
         }
 
         [SpecialName, HideFromJava]
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+        global::System.Collections.IEnumerator global::System.Collections.IEnumerable.GetEnumerator() {
             return new IterableEnumerator(this);
         }
     }

@@ -11,7 +11,7 @@ namespace utils
   /// agree.
   /// </summary>
   [Signature("<A:Ljava/lang/Object;B:Ljava/lang/Object;>Ljava/lang/Object;")]
-  public class ManyManyMap : Object
+  public class ManyManyMap : SetCorrespondence
   {
     [Signature("Lutils/MultiMap<TA;TB;>;")]
     private MultiMap forwards;
@@ -56,6 +56,11 @@ namespace utils
     [Signature("(TB;)Ljava/util/List<TA;>;")]
     [LineNumberTable(32)]
     public virtual List getPrev(object to) => this.backwards.get(to);
+
+    /// <summary>
+    /// As a SetCorrespondence, the B items of a are its next items.
+    /// </summary>
+    public override Collection getSetA(object a) => this.getNext(a);
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     [Signature("()Ljava/util/Set<TA;>;")]
