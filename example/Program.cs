@@ -38,6 +38,10 @@ namespace Example
             string materialFile = Path.ChangeExtension(file, ".material.xml");
             new ECTMaterial { Name = "Brick" }.SaveToFile(materialFile);
             Console.WriteLine("material " + ECTMaterial.LoadFromFile(materialFile).Name + " from " + materialFile);
+
+            utils.ConsecutiveItPairsGap.main(new string[0]);
+            utils.DRectangle union = new utils.DRectangle(0, 0, 2, 2).union(new utils.DRectangle(5, -1, 1, 1));
+            Console.WriteLine("union " + union + " contains (4, 0): " + union.contains(4, 0));
         }
     }
 }
