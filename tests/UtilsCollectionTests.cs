@@ -208,32 +208,25 @@ namespace Tests
     {
         internal static string Out(System.Action action)
         {
-            System.IO.TextWriter before = System.Console.Out;
-            System.IO.StringWriter writer = new System.IO.StringWriter();
-            System.Console.SetOut(writer);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                System.Console.SetOut(before);
-            }
-            return writer.ToString();
+            return Capture(System.Console.Out, System.Console.SetOut, action);
         }
 
         internal static string Error(System.Action action)
         {
-            System.IO.TextWriter before = System.Console.Error;
+            return Capture(System.Console.Error, System.Console.SetError, action);
+        }
+
+        private static string Capture(System.IO.TextWriter before, System.Action<System.IO.TextWriter> set, System.Action action)
+        {
             System.IO.StringWriter writer = new System.IO.StringWriter();
-            System.Console.SetError(writer);
+            set(writer);
             try
             {
                 action();
             }
             finally
             {
-                System.Console.SetError(before);
+                set(before);
             }
             return writer.ToString();
         }
