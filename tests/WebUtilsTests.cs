@@ -47,6 +47,7 @@ namespace Tests
             java.io.File file = new java.io.File(Write("text.txt", "first line\nsecond line\n"));
             Assert.True(WebUtils.fileContains(file, "second"));
             Assert.False(WebUtils.fileContains(file, "line\nsecond"));
+            File.Open(Path.Combine(dir, "text.txt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             string printed = ConsoleCapture.Error(() => Assert.False(WebUtils.fileContains(new java.io.File(Path.Combine(dir, "missing.txt")), "x")));
             Assert.Contains("java.io.FileNotFoundException", printed);
         }
@@ -117,9 +118,9 @@ namespace Tests
         [Fact]
         public void FormatsSubtitleTimesAndAppendsNodeText()
         {
-            Assert.Equal("01:02:05.00", WebUtils.subtitleFormat(3725.5));
-            Assert.Equal("23:59:59.00", WebUtils.subtitleFormat(-1));
-            Assert.Equal("20:31:23.00", WebUtils.subtitleFormat(1e12));
+            Assert.Equal("01:02:05.500", WebUtils.subtitleFormat(3725.5));
+            Assert.Equal("23:59:59.750", WebUtils.subtitleFormat(-0.25));
+            Assert.Equal("20:31:23.647", WebUtils.subtitleFormat(1e12));
 
             java.lang.StringBuilder sb = new java.lang.StringBuilder("text: ");
             Assert.Same(sb, WebUtils.toString(sb, new TextNode { text = "node" }));

@@ -20,7 +20,7 @@ namespace utils
         /// </summary>
         public static void copy(java.io.InputStream @in, java.io.File dst)
         {
-            java.io.FileOutputStream anOut;
+            java.io.FileOutputStream anOut = null;
             byte[] arr;
             int len;
             try
@@ -37,6 +37,13 @@ namespace utils
             {
                 java.io.IOException ex = ByteCodeHelper.MapException<java.io.IOException>(ee, ByteCodeHelper.MapFlags.NoRemapping);
                 java.lang.Throwable.instancehelper_printStackTrace(ex);
+            }
+            finally
+            {
+                if (@in != null)
+                    @in.close();
+                if (anOut != null)
+                    ((java.io.OutputStream)anOut).close();
             }
         }
 
@@ -78,10 +85,9 @@ namespace utils
 
         static WebUtils()
         {
-            // '0' is not a pattern letter, so ".00" is printed as literal text and fractions of a
-            // second are dropped. UTC keeps epoch milliseconds from being shifted by the local
-            // zone.
-            timeFormat = new java.text.SimpleDateFormat("HH:mm:ss.00");
+            // "SSS" prints the milliseconds. UTC keeps epoch milliseconds from being shifted by
+            // the local zone.
+            timeFormat = new java.text.SimpleDateFormat("HH:mm:ss.SSS");
             timeFormat.setTimeZone(java.util.TimeZone.getTimeZone("UTC"));
 
             htmlEntities = new java.util.HashMap();
@@ -142,7 +148,7 @@ namespace utils
         /// </summary>
         public static bool fileContains(java.io.File @file, string @string)
         {
-            java.io.BufferedReader bufferedReader;
+            java.io.BufferedReader bufferedReader = null;
             string text;
             try
             {
@@ -165,6 +171,11 @@ namespace utils
                 }
 
                 java.lang.Throwable.instancehelper_printStackTrace(ex);
+            }
+            finally
+            {
+                if (bufferedReader != null)
+                    bufferedReader.close();
             }
 
             return false;
@@ -231,13 +242,15 @@ namespace utils
 
         public static void getImageFromUrl(string location, java.io.File dest)
         {
+            java.io.InputStream inputStream = null;
+            java.io.BufferedOutputStream bufferedOutputStream = null;
             try
             {
                 for (int i = 1; i < 31; i++)
                 {
                     java.net.URL url = new java.net.URL(location);
-                    java.io.InputStream inputStream = url.openStream();
-                    java.io.BufferedOutputStream bufferedOutputStream = new java.io.BufferedOutputStream(new java.io.FileOutputStream(dest));
+                    inputStream = url.openStream();
+                    bufferedOutputStream = new java.io.BufferedOutputStream(new java.io.FileOutputStream(dest));
 
                     int i2;
                     while ((i2 = inputStream.read()) != -1)
@@ -255,6 +268,13 @@ namespace utils
                 }
 
                 java.lang.Throwable.instancehelper_printStackTrace(ex);
+            }
+            finally
+            {
+                if (inputStream != null)
+                    inputStream.close();
+                if (bufferedOutputStream != null)
+                    ((java.io.OutputStream)bufferedOutputStream).close();
             }
         }
 
@@ -283,7 +303,7 @@ namespace utils
         {
             // d2i truncates toward zero and clamps to the int range, so inputs are capped near 596
             // hours. HH also wraps every 24 hours. Example: 3725.5 s gives 3725500 ms, formatted
-            // as "01:02:05.00". Negative input falls before the epoch: -1 s gives "23:59:59.00".
+            // as "01:02:05.500". Negative input falls before the epoch: -1 s gives "23:59:59.000".
             return timeFormat.format(new java.util.Date((long)ByteCodeHelper.d2i(seconds * 1000d)));
         }
 

@@ -129,6 +129,11 @@ namespace java.io
         {
             this.reader = reader;
         }
+
+        public virtual void close()
+        {
+            reader.Dispose();
+        }
     }
 
     public class FileReader : Reader

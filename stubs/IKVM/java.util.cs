@@ -277,7 +277,7 @@ namespace java.text
                 for (run = 1; i + run < pattern.Length && pattern[i + run] == letter; run++)
                 {
                 }
-                int? value = letter == 'H' ? time.Hour : letter == 'm' ? time.Minute : letter == 's' ? time.Second : (int?)null;
+                int? value = letter == 'H' ? time.Hour : letter == 'm' ? time.Minute : letter == 's' ? time.Second : letter == 'S' ? time.Millisecond : (int?)null;
                 text.Append(value.HasValue ? value.Value.ToString().PadLeft(run, '0') : new string(letter, run));
             }
             return text.ToString();
